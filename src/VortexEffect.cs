@@ -1,0 +1,17 @@
+using UnityEngine;
+
+[AddComponentMenu("Image Effects/Vortex"), ExecuteInEditMode]
+public class VortexEffect : ImageEffectBase {
+	/// <summary>
+	/// Default radius is 0.4 on both axes; TwirlEffect defaults to 0.3.
+	/// </summary>
+	public Vector2 radius = new Vector2(0.4f, 0.4f);
+
+	public float angle = 50f;
+
+	public Vector2 center = new Vector2(0.5f, 0.5f);
+
+	private void OnRenderImage(RenderTexture source, RenderTexture destination) {
+		ImageEffects.RenderDistortion(this.material, source, destination, this.angle, this.center, this.radius);
+	}
+}
