@@ -28,11 +28,11 @@ public class CounterScript : MonoBehaviour {
 			this.timeCount -= Time.deltaTime;
 			this.mMin = this.timeCount / 60f;
 			this.mSec = this.timeCount % 60f;
-			this.minStr = this.mMin + string.Empty;
-			this.secStr = this.mSec + string.Empty;
-			// A dot as second character means under ten seconds; 117.3 shows as 1:57, 67.3 as
+			this.minStr = (int)this.mMin + string.Empty;
+			this.secStr = (int)this.mSec + string.Empty;
+			// Under ten seconds the seconds get a leading zero; 117.3 shows as 1:57, 67.3 as
 			// 1:07.
-			if (this.secStr.Substring(1, 1).Equals(".")) {
+			if (this.mSec < 10f) {
 				base.guiText.text = "Timer\n" + this.minStr.Substring(0, 1) + ":0" + this.secStr.Substring(0, 1);
 			} else {
 				base.guiText.text = "Timer\n" + this.minStr.Substring(0, 1) + ":" + this.secStr.Substring(0, 2);

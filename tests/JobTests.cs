@@ -282,6 +282,8 @@ public class JobTests {
 		Assert.Equal("Timer\n1:59", text.text);
 		JobTests.Run(110.25f);
 		Assert.Equal("Timer\n0:09", text.text);
+		JobTests.Run(9.249f);
+		Assert.Equal("Timer\n0:00", text.text);
 		Assert.False(counter.gameOver.activeSelf);
 		JobTests.Run(10f);
 		Assert.Equal("Timer\n00:00", text.text);
