@@ -5,10 +5,10 @@ using UnityEngine;
 using Xunit;
 
 // The tests share the engine's static state: one class, so they run one at a time, each in a fresh level.
-public class JobTests {
+public class GameTests {
 	private readonly StringWriter output = new StringWriter();
 
-	public JobTests() {
+	public GameTests() {
 		Application.LoadLevel("Test");
 		Time.timeScale = 1f;
 		Console.SetOut(this.output);
@@ -24,7 +24,7 @@ public class JobTests {
 
 	private static void Press(KeyCode key) {
 		Engine.Press(key);
-		JobTests.Run();
+		GameTests.Run();
 	}
 
 	private static T Add<T>(string name) where T : Component, new() {
@@ -38,7 +38,7 @@ public class JobTests {
 	}
 
 	private static Camera MainCamera() {
-		Camera camera = JobTests.Add<Camera>("Main Camera");
+		Camera camera = GameTests.Add<Camera>("Main Camera");
 		camera.gameObject.tag = "MainCamera";
 		return camera;
 	}
@@ -49,11 +49,11 @@ public class JobTests {
 
 		public readonly GameObject buttons = new GameObject("Buttons");
 
-		public readonly GameObject finish = JobTests.Hidden("Finish");
+		public readonly GameObject finish = GameTests.Hidden("Finish");
 
-		public readonly GUIText score = JobTests.Add<GUIText>("Score");
+		public readonly GUIText score = GameTests.Add<GUIText>("Score");
 
-		public readonly Animator cat = JobTests.Add<Animator>("Cat");
+		public readonly Animator cat = GameTests.Add<Animator>("Cat");
 
 		public Round(bool kitchen) {
 			this.prompt.AddComponent<GUIText>();
@@ -80,7 +80,7 @@ public class JobTests {
 				score.TextGO = this.prompt;
 			}
 
-			JobTests.Run();
+			GameTests.Run();
 		}
 
 		public AudioSource Sound(int index) {
@@ -90,7 +90,7 @@ public class JobTests {
 		// Three-second ticks until the letter is prompted; the buttons are back then.
 		public void Await(string letter) {
 			do {
-				JobTests.Run(3f);
+				GameTests.Run(3f);
 			} while (!this.prompt.GetComponent<GUIText>().text.EndsWith(letter));
 		}
 
@@ -99,54 +99,54 @@ public class JobTests {
 			string text = this.prompt.GetComponent<GUIText>().text;
 			KeyCode key = Enum.Parse<KeyCode>(text.Substring(text.Length - 1));
 			key = right ? key : (KeyCode)(((int)key + 1) % 3);
-			JobTests.Press(key);
-			JobTests.Run();
+			GameTests.Press(key);
+			GameTests.Run();
 			return key.ToString();
 		}
 	}
 
 	[Fact]
 	public void MainMenuKeys() {
-		JobTests.Add<MainMenuScript>("Menu");
-		JobTests.Press(KeyCode.L);
+		GameTests.Add<MainMenuScript>("Menu");
+		GameTests.Press(KeyCode.L);
 		Assert.Matches(@"^RatePlugin: rating page opened for com\.\w+\.\w+\s*$", this.output.ToString());
-		JobTests.Press(KeyCode.M);
+		GameTests.Press(KeyCode.M);
 		Assert.Equal(1, this.Printed("interstitial shown"));
-		JobTests.Press(KeyCode.Escape);
+		GameTests.Press(KeyCode.Escape);
 		Assert.Equal(1, this.Printed("Application.Quit"));
-		JobTests.Press(KeyCode.KeypadEnter);
+		GameTests.Press(KeyCode.KeypadEnter);
 		Assert.Equal("CatSelect", Application.loadedLevelName);
 	}
 
 	[Fact]
 	public void CatSelectKeysAndComingBackFromAPause() {
-		GameObject select = JobTests.Add<CFSelect>("Select").gameObject;
+		GameObject select = GameTests.Add<CFSelect>("Select").gameObject;
 		select.SendMessage("OnApplicationPause", true);
 		Assert.Equal(0, this.Printed("interstitial"));
 		select.SendMessage("OnApplicationPause", false);
 		Assert.Equal(1, this.Printed("interstitial"));
-		JobTests.Press(KeyCode.N);
+		GameTests.Press(KeyCode.N);
 		Assert.Equal("LevelSelect", Application.loadedLevelName);
-		JobTests.Add<CFSelect>("Select");
-		JobTests.Press(KeyCode.B);
+		GameTests.Add<CFSelect>("Select");
+		GameTests.Press(KeyCode.B);
 		Assert.Equal("MainMenu", Application.loadedLevelName);
 	}
 
 	[Fact]
 	public void TimedLoadWaitsItsSecondsOrAClick() {
-		LoadLevelScript load = JobTests.Add<LoadLevelScript>("Splash");
+		LoadLevelScript load = GameTests.Add<LoadLevelScript>("Splash");
 		load.mTimer = 2f;
 		load.levelName = "MainMenu";
-		JobTests.Run(1.5f);
+		GameTests.Run(1.5f);
 		Assert.Equal("Test", Application.loadedLevelName);
 		Engine.Click();
-		JobTests.Run();
+		GameTests.Run();
 		Assert.Equal("MainMenu", Application.loadedLevelName);
-		load = JobTests.Add<LoadLevelScript>("Splash");
+		load = GameTests.Add<LoadLevelScript>("Splash");
 		load.mTimer = 2f;
 		load.levelName = "CatSelect";
-		JobTests.Run(1.5f);
-		JobTests.Run(0.5f);
+		GameTests.Run(1.5f);
+		GameTests.Run(0.5f);
 		Assert.Equal("CatSelect", Application.loadedLevelName);
 	}
 
@@ -160,7 +160,7 @@ public class JobTests {
 		Assert.False(round.buttons.activeSelf);
 		Assert.True(round.cat.GetBool(letter));
 		// The tick brings the buttons back, and their first frame clears the flag.
-		JobTests.Run(3f);
+		GameTests.Run(3f);
 		Assert.True(round.buttons.activeSelf);
 		Assert.False(round.cat.GetBool(letter));
 	}
@@ -177,15 +177,15 @@ public class JobTests {
 		}
 
 		// The press hid the buttons, so the next tick costs nothing; the one after does.
-		JobTests.Run(3f);
-		JobTests.Run(3f);
+		GameTests.Run(3f);
+		GameTests.Run(3f);
 		Assert.Equal("Score\n20", round.score.text);
 		round.Answer(false);
 		Assert.Equal("Score\n10", round.score.text);
 		Assert.True(round.Sound(1).isPlaying);
-		JobTests.Run(3f);
-		JobTests.Run(3f);
-		JobTests.Run(3f);
+		GameTests.Run(3f);
+		GameTests.Run(3f);
+		GameTests.Run(3f);
 		Assert.Equal("Score\n0", round.score.text);
 	}
 
@@ -193,13 +193,13 @@ public class JobTests {
 	public void FullScoreShowsTheFinishOrLeavesGetOutForGameOver() {
 		Round round = new Round(false);
 		CompareStringScript.score = 100;
-		JobTests.Run();
+		GameTests.Run();
 		Assert.True(round.finish.activeSelf);
 		Assert.True(round.prompt == null);
 		Application.LoadLevel("GetOut");
 		new Round(false);
 		CompareStringScript.score = 100;
-		JobTests.Run();
+		GameTests.Run();
 		Assert.Equal("GameOver", Application.loadedLevelName);
 	}
 
@@ -220,49 +220,49 @@ public class JobTests {
 		Application.LoadLevel("GetOut");
 		new Round(true);
 		CompareStringKitchen.score = 100;
-		JobTests.Run();
+		GameTests.Run();
 		Assert.Equal("GameOver", Application.loadedLevelName);
 	}
 
 	[Fact]
 	public void BeatRoundScoresAnOutsideResultOnceAndCostsTenWithoutAPress() {
-		GUIText text = JobTests.Add<GUIText>("Beat");
+		GUIText text = GameTests.Add<GUIText>("Beat");
 		AudioSource hit = text.gameObject.AddComponent<AudioSource>();
 		AudioSource miss = text.gameObject.AddComponent<AudioSource>();
 		text.gameObject.AddComponent<CompareStringBeatScript>().CF = new GameObject("Buttons");
-		JobTests.Run();
+		GameTests.Run();
 		Assert.Matches("^Press : [ABC]$", text.text);
 		for (int i = 0; i < 2; i++) {
 			CompareStringBeatScript.resultText = text.text.Substring(8);
-			JobTests.Run();
-			JobTests.Run();
+			GameTests.Run();
+			GameTests.Run();
 		}
 
 		Assert.Equal(20, CompareStringBeatScript.score);
 		Assert.True(hit.isPlaying);
-		JobTests.Run(3f);
+		GameTests.Run(3f);
 		Assert.Equal(10, CompareStringBeatScript.score);
 		CompareStringBeatScript.resultText = text.text.EndsWith("A") ? "B" : "A";
-		JobTests.Run();
+		GameTests.Run();
 		Assert.Equal(0, CompareStringBeatScript.score);
 		Assert.True(miss.isPlaying);
 	}
 
 	[Fact]
 	public void CageExitOpensAtFullScoreAndStaysOpen() {
-		GUIText text = JobTests.Add<GUIText>("Cage");
+		GUIText text = GameTests.Add<GUIText>("Cage");
 		CageExitScript exit = text.gameObject.AddComponent<CageExitScript>();
-		exit.cam2 = JobTests.Add<Camera>("Camera 2");
+		exit.cam2 = GameTests.Add<Camera>("Camera 2");
 		exit.cam2.enabled = false;
 		exit.cute = new GameObject("Cute");
-		exit.target = JobTests.Hidden("Target");
+		exit.target = GameTests.Hidden("Target");
 		CompareStringScript.score = 30;
-		JobTests.Run();
+		GameTests.Run();
 		Assert.Equal("Score\n30", text.text);
 		CompareStringScript.score = 100;
-		JobTests.Run();
+		GameTests.Run();
 		CompareStringScript.score = 0;
-		JobTests.Run();
+		GameTests.Run();
 		Assert.Equal(string.Empty, text.text);
 
 		Assert.True(exit.cam2.enabled);
@@ -272,20 +272,20 @@ public class JobTests {
 
 	[Fact]
 	public void CountdownShowsMinutesAndSecondsThenEndsTheGame() {
-		AudioSource music = JobTests.MainCamera().gameObject.AddComponent<AudioSource>();
+		AudioSource music = GameTests.MainCamera().gameObject.AddComponent<AudioSource>();
 		music.Play();
-		GUIText text = JobTests.Add<GUIText>("Timer");
+		GUIText text = GameTests.Add<GUIText>("Timer");
 		CounterScript counter = text.gameObject.AddComponent<CounterScript>();
 		counter.timeCount = 2f;
-		counter.gameOver = JobTests.Hidden("Game Over");
-		JobTests.Run(0.5f);
+		counter.gameOver = GameTests.Hidden("Game Over");
+		GameTests.Run(0.5f);
 		Assert.Equal("Timer\n1:59", text.text);
-		JobTests.Run(110.25f);
+		GameTests.Run(110.25f);
 		Assert.Equal("Timer\n0:09", text.text);
-		JobTests.Run(9.249f);
+		GameTests.Run(9.249f);
 		Assert.Equal("Timer\n0:00", text.text);
 		Assert.False(counter.gameOver.activeSelf);
-		JobTests.Run(10f);
+		GameTests.Run(10f);
 		Assert.Equal("Timer\n00:00", text.text);
 		Assert.True(counter.gameOver.activeSelf);
 		Assert.False(music.isPlaying);
@@ -293,14 +293,14 @@ public class JobTests {
 
 	[Fact]
 	public void CutSceneHandsOverAfterItsTime() {
-		CutScript cut = JobTests.Add<CutScript>("Cut");
+		CutScript cut = GameTests.Add<CutScript>("Cut");
 		cut.timer = 2f;
-		cut.game = JobTests.Hidden("Game");
-		cut.main = JobTests.Add<Camera>("Camera");
+		cut.game = GameTests.Hidden("Game");
+		cut.main = GameTests.Add<Camera>("Camera");
 		cut.main.enabled = false;
-		JobTests.Run(1.5f);
+		GameTests.Run(1.5f);
 		Assert.False(cut.game.activeSelf);
-		JobTests.Run(1f);
+		GameTests.Run(1f);
 		Assert.True(cut.game.activeSelf);
 		Assert.True(cut.main.enabled);
 		Assert.True(cut == null);
@@ -308,21 +308,21 @@ public class JobTests {
 
 	[Fact]
 	public void TimedRemovalTakesFiveSecondsByDefault() {
-		GameObject smoke = JobTests.Add<DestroyGO>("Smoke").gameObject;
-		JobTests.Run();
-		JobTests.Run(4.8f);
+		GameObject smoke = GameTests.Add<DestroyGO>("Smoke").gameObject;
+		GameTests.Run();
+		GameTests.Run(4.8f);
 		Assert.False(smoke == null);
-		JobTests.Run(0.2f);
+		GameTests.Run(0.2f);
 		Assert.True(smoke == null);
 	}
 
 	[Fact]
 	public void OnlyTheCatOpensTheDoor() {
-		AudioSource sound = JobTests.Add<AudioSource>("Door");
+		AudioSource sound = GameTests.Add<AudioSource>("Door");
 		DoorExitScript exit = sound.gameObject.AddComponent<DoorExitScript>();
-		exit.GameFinishGO = JobTests.Hidden("Finish");
+		exit.GameFinishGO = GameTests.Hidden("Finish");
 		foreach (string name in new[] { "dog", "cu_cat" }) {
-			sound.gameObject.SendMessage("OnTriggerEnter", JobTests.Add<Collider>(name));
+			sound.gameObject.SendMessage("OnTriggerEnter", GameTests.Add<Collider>(name));
 			Assert.Equal(name == "cu_cat", exit.GameFinishGO.activeSelf);
 			Assert.Equal(name == "cu_cat", sound.isPlaying);
 		}
@@ -330,16 +330,16 @@ public class JobTests {
 
 	[Fact]
 	public void EatingTheFoodFinishes() {
-		EatFood eat = JobTests.Add<EatFood>("Cat");
+		EatFood eat = GameTests.Add<EatFood>("Cat");
 		eat.Food = new GameObject("Food");
-		eat.GameFinishGO = JobTests.Hidden("Finish");
-		Collider fish = JobTests.Add<Collider>("Fish");
+		eat.GameFinishGO = GameTests.Hidden("Finish");
+		Collider fish = GameTests.Add<Collider>("Fish");
 		fish.gameObject.tag = "Food";
 		fish.transform.parent = eat.Food.transform;
-		foreach (Collider food in new[] { JobTests.Add<Collider>("Toy"), fish }) {
+		foreach (Collider food in new[] { GameTests.Add<Collider>("Toy"), fish }) {
 			bool eaten = food == fish;
 			eat.gameObject.SendMessage("OnTriggerEnter", food);
-			JobTests.Run();
+			GameTests.Run();
 			Assert.Equal(eaten, food == null);
 			Assert.Equal(eaten, eat.GameFinishGO.activeSelf);
 		}
@@ -348,13 +348,13 @@ public class JobTests {
 	[Fact]
 	public void LevelCompleteRecordsTheLevelAndAdvertisesOnce() {
 		Application.LoadLevel("Level 2");
-		LevelCompleteScript level = JobTests.Add<LevelCompleteScript>("Level");
-		level.GameFinishGo = JobTests.Hidden("Finish");
-		JobTests.Run();
+		LevelCompleteScript level = GameTests.Add<LevelCompleteScript>("Level");
+		level.GameFinishGo = GameTests.Hidden("Finish");
+		GameTests.Run();
 		Assert.Equal("none", PlayerPrefs.GetString("level_Level 2_completed", "none"));
 		level.GameFinishGo.SetActive(true);
-		JobTests.Run();
-		JobTests.Run();
+		GameTests.Run();
+		GameTests.Run();
 		Assert.Equal("True", PlayerPrefs.GetString("level_Level 2_completed", "none"));
 		Assert.Equal(1, this.Printed("interstitial"));
 		level.gameObject.SendMessage("OnApplicationPause", true);
@@ -365,11 +365,11 @@ public class JobTests {
 	[Fact]
 	public void LookAtKeepsFacingAMovingTarget() {
 		Transform mouse = new GameObject("Mouse").transform;
-		LookatScript eye = JobTests.Add<LookatScript>("Eye");
+		LookatScript eye = GameTests.Add<LookatScript>("Eye");
 		eye.target = mouse;
 		foreach (Vector3 at in new[] { new Vector3(1f, 2f, 3f), new Vector3(-4f, 0f, -1f) }) {
 			mouse.position = at;
-			JobTests.Run();
+			GameTests.Run();
 			Vector3 forward = eye.transform.localRotation * new Vector3(0f, 0f, 1f);
 			// The unit forward axis lies along the target when its dot product with it is the target's distance.
 			Assert.Equal(Math.Sqrt(at.x * at.x + at.y * at.y + at.z * at.z), forward.x * at.x + forward.y * at.y + forward.z * at.z, 3);
@@ -378,51 +378,51 @@ public class JobTests {
 
 	[Fact]
 	public void MoveButtonsWalkThePlayerAlongItsOwnAxes() {
-		Transform cat = JobTests.Add<Animator>("Cat").transform;
+		Transform cat = GameTests.Add<Animator>("Cat").transform;
 		cat.gameObject.tag = "Player";
-		JobTests.Add<CFMoveScript>("Buttons");
+		GameTests.Add<CFMoveScript>("Buttons");
 		Engine.Hold(KeyCode.A);
-		JobTests.Run(0.5f);
-		JobTests.Run(0.5f);
+		GameTests.Run(0.5f);
+		GameTests.Run(0.5f);
 		Assert.Equal(-1f, cat.position.x, 3);
 		Engine.Hold(KeyCode.B);
-		JobTests.Run(1f);
+		GameTests.Run(1f);
 		Assert.Equal(-1f, cat.position.x, 3);
 		Engine.Release(KeyCode.A);
-		JobTests.Run(1f);
+		GameTests.Run(1f);
 		Engine.Release(KeyCode.B);
 		Assert.Equal(0f, cat.position.x, 3);
 		// Turned a quarter about y, the cat's left is the world's forward.
 		cat.localRotation = new Quaternion(0f, (float)Math.Sqrt(0.5), 0f, (float)Math.Sqrt(0.5));
-		JobTests.Press(KeyCode.A);
+		GameTests.Press(KeyCode.A);
 		Assert.Equal(0.1f, cat.position.z, 3);
 	}
 
 	[Fact]
 	public void PauseStopsTimedScripts() {
-		JobTests.Add<PauseGame>("Pause");
-		LoadLevelScript load = JobTests.Add<LoadLevelScript>("Splash");
+		GameTests.Add<PauseGame>("Pause");
+		LoadLevelScript load = GameTests.Add<LoadLevelScript>("Splash");
 		load.mTimer = 1f;
 		load.levelName = "Next";
-		JobTests.Run();
-		JobTests.Run(5f);
+		GameTests.Run();
+		GameTests.Run(5f);
 		Assert.Equal("Test", Application.loadedLevelName);
 	}
 
 	[Fact]
 	public void SecondCameraTurnsTheMainOneOff() {
-		Camera main = JobTests.MainCamera();
-		JobTests.Add<SecondaryCameraScript>("Camera 2");
-		JobTests.Run();
+		Camera main = GameTests.MainCamera();
+		GameTests.Add<SecondaryCameraScript>("Camera 2");
+		GameTests.Run();
 		Assert.False(main.enabled);
 	}
 
 	[Fact]
 	public void EmptiedSetsGiveWayInTurnAndTheLastToTheFinish() {
-		GameObject finish = JobTests.Hidden("Finish");
+		GameObject finish = GameTests.Hidden("Finish");
 		SetScript[] sets = new SetScript[3];
 		for (int i = 0; i < 3; i++) {
-			sets[i] = JobTests.Add<SetScript>("Set" + (i + 1));
+			sets[i] = GameTests.Add<SetScript>("Set" + (i + 1));
 			sets[i].gameObject.SetActive(i == 0);
 			new GameObject("Item").transform.parent = sets[i].transform;
 		}
@@ -435,11 +435,11 @@ public class JobTests {
 		}
 
 		foreach (SetScript set in sets) {
-			JobTests.Run();
+			GameTests.Run();
 			Assert.True(set.gameObject.activeSelf);
 			Assert.False(finish.activeSelf);
 			UnityEngine.Object.Destroy(GameObject.Find("Item"));
-			JobTests.Run();
+			GameTests.Run();
 			Assert.False(set.gameObject.activeSelf);
 		}
 
@@ -449,14 +449,14 @@ public class JobTests {
 	[Fact]
 	public void SkinFollowsTheStoredCharacterAndEscapeLeavesForLevelSelect() {
 		Func<Renderer> cat = () => {
-			Renderer renderer = JobTests.Add<Renderer>("Cat");
+			Renderer renderer = GameTests.Add<Renderer>("Cat");
 			renderer.material = new Material("own");
 			SkinSelect skin = renderer.gameObject.AddComponent<SkinSelect>();
 			for (int i = 1; i <= 8; i++) {
 				typeof(SkinSelect).GetField("mat" + i).SetValue(skin, new Material("mat" + i));
 			}
 
-			JobTests.Run();
+			GameTests.Run();
 			return renderer;
 		};
 		Assert.Equal("mat1", cat().material.name);
@@ -464,33 +464,33 @@ public class JobTests {
 		Assert.Equal("mat7", cat().material.name);
 		PlayerPrefs.SetString("character", "c9");
 		Assert.Equal("own", cat().material.name);
-		JobTests.Press(KeyCode.Escape);
+		GameTests.Press(KeyCode.Escape);
 		Assert.Equal("LevelSelect", Application.loadedLevelName);
 		Renderer stays = cat();
-		JobTests.Press(KeyCode.Escape);
+		GameTests.Press(KeyCode.Escape);
 		Assert.False(stays == null);
 	}
 
 	[Fact]
 	public void SlowMotionSetsTheAnimationSpeed() {
-		Animation animation = JobTests.Add<Animation>("Cat");
+		Animation animation = GameTests.Add<Animation>("Cat");
 		SlowMotionScript slow = animation.gameObject.AddComponent<SlowMotionScript>();
 		slow.mAnimationName = "Walk";
 		slow.mSpeed = 0.5f;
-		JobTests.Run();
+		GameTests.Run();
 		Assert.Equal(0.5f, animation["Walk"].speed);
 	}
 
 	[Fact]
 	public void SepiaPassesTheFrameThroughItsMaterial() {
-		SepiaToneEffect sepia = JobTests.Add<SepiaToneEffect>("Camera");
+		SepiaToneEffect sepia = GameTests.Add<SepiaToneEffect>("Camera");
 		sepia.gameObject.SendMessage("OnRenderImage", new RenderTexture(), new RenderTexture());
 		Assert.Equal(1, this.Printed("Blit through material " + sepia.material.name));
 	}
 
 	[Fact]
 	public void TwirlAndVortexSetTheirDistortionOnTheMaterial() {
-		ImageEffectBase[] effects = { JobTests.Add<TwirlEffect>("Twirl"), JobTests.Add<VortexEffect>("Vortex") };
+		ImageEffectBase[] effects = { GameTests.Add<TwirlEffect>("Twirl"), GameTests.Add<VortexEffect>("Vortex") };
 		foreach (ImageEffectBase effect in effects) {
 			effect.gameObject.SendMessage("OnRenderImage", new RenderTexture(), new RenderTexture());
 			Assert.Equal(50f, effect.material.GetFloat("_Angle"));
